@@ -1,0 +1,79 @@
+using DAL.Entities;
+using Microsoft.EntityFrameworkCore;
+using System;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+namespace BLL.Class
+{
+    public class Account : BLL.Interfaces.IAccount
+    {
+        private readonly IDapper dapper;
+        protected BarCodeContext db;
+        private readonly Config.IParameterSetting ipar;
+
+        public Account(BarCodeContext _db, IDapper _dapper, BLL.Config.IParameterSetting _ipar)
+        {
+            db = _db;
+            dapper = _dapper;
+            ipar = _ipar;
+        }
+        public bool IsAdmin(int IdAdmins)
+        {
+            try
+            {
+                return db.Admins.AsNoTracking().Any(b => b.Id == IdAdmins);
+            }
+            catch (Exception)
+            {
+
+                return false;
+            }
+
+        }
+        private string HtmlRemove(string source)
+        {
+            try
+            {
+                return Regex.Replace(source, "<.*?>|&.*?;", string.Empty);
+
+            }
+            catch (Exception)
+            {
+
+                return source;
+            }
+
+        }
+
+        private string RemoveScript(string T)
+        {
+            if (string.IsNullOrWhiteSpace(T))
+            {
+                return T;
+            }
+            Regex exp = new Regex("<script[^>]*>[\\s\\S]*?</script>");
+            return HtmlRemove(exp.Replace(T, ""));
+        }
+        public int Login(string UserName, string Password)
+        {
+            try
+            {
+                UserName = RemoveScript(UserName);
+                Password = RemoveScript(Password);
+                var data = db.Admins.AsNoTracking().FirstOrDefault(b=>b.UserName == UserName && b.Password == Password);
+                if (data != null) 
+                {
+                   return data.Id;
+                }
+                return 0;
+            }
+            catch (Exception)
+            {
+                return 0;
+            }
+
+        }
+
+    }
+}

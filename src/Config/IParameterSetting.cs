@@ -1,0 +1,9 @@
+namespace BLL.Config
+{
+    public interface IParameterSetting
+    {
+        string AdressSite { get; }
+        string CDN { get; }
+
+    }
+}
