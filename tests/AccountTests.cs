@@ -1,0 +1,43 @@
+using BLL.Interfaces;
+using DAL.Entities;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+
+namespace BLL.Tests
+{
+    public class AccountTests
+    {
+        private readonly System.IServiceProvider provider = Services.Build();
+
+        private Admin AddAdmin()
+        {
+            var admin = new Admin { UserName = Services.Unique(), Password = "Pass-" + Services.Unique() };
+            var db = provider.GetRequiredService<BarCodeContext>();
+            db.Admins.Add(admin);
+            db.SaveChanges();
+            return admin;
+        }
+
+        [Fact]
+        public void LoginGivesTheAdminsIdForTheRightPairOnly()
+        {
+            var admin = AddAdmin();
+            var account = provider.GetRequiredService<IAccount>();
+
+            Assert.Equal(admin.Id, account.Login(admin.UserName, admin.Password));
+            Assert.Equal(0, account.Login(admin.UserName, "wrong"));
+            Assert.Equal(admin.Id, account.Login("<b>" + admin.UserName + "</b>", admin.Password));
+            Assert.Equal(admin.Id, account.Login("<script>alert('x')</script>" + admin.UserName, admin.Password));
+        }
+
+        [Fact]
+        public void IsAdminSaysWhetherTheAdminExists()
+        {
+            var admin = AddAdmin();
+            var account = provider.GetRequiredService<IAccount>();
+
+            Assert.True(account.IsAdmin(admin.Id));
+            Assert.False(account.IsAdmin(-1));
+        }
+    }
+}
