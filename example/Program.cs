@@ -4,6 +4,8 @@ using System.Linq;
 using BLL.Config;
 using BLL.Interfaces;
 using BLL.ViewModel;
+using DAL.Entities;
+using Microsoft.AspNetCore.Identity;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -41,13 +43,16 @@ switch (args.FirstOrDefault())
         foreach (var p in resolve.GetRequiredService<IConference>().GetListPeopleToConference(decimal.Parse(args[1])))
             Console.WriteLine($"{p.FirstName},{p.LastName},{p.NationalCode},{p.IdConference}");
         break;
+    case "hash":
+        Console.WriteLine(new PasswordHasher<Admin>().HashPassword(null, args[1]));
+        break;
     case "settings":
         var settings = resolve.GetRequiredService<IParameterSetting>();
         Console.WriteLine($"AdressSite: {settings.AdressSite}");
         Console.WriteLine($"CDN: {settings.CDN}");
         break;
     default:
-        Console.WriteLine("commands: login USER PASSWORD | isadmin ID | upload FILE | list ID | settings");
+        Console.WriteLine("commands: login USER PASSWORD | isadmin ID | upload FILE | list ID | hash PASSWORD | settings");
         return 1;
 }
 return 0;

@@ -1,5 +1,6 @@
 using BLL.Interfaces;
 using DAL.Entities;
+using Microsoft.AspNetCore.Identity;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
@@ -9,9 +10,12 @@ namespace BLL.Tests
     {
         private readonly System.IServiceProvider provider = Services.Build();
 
+        private const string Password = "Pass-1";
+
         private Admin AddAdmin()
         {
-            var admin = new Admin { UserName = Services.Unique(), Password = "Pass-" + Services.Unique() };
+            var admin = new Admin { UserName = Services.Unique() };
+            admin.Password = new PasswordHasher<Admin>().HashPassword(admin, Password);
             var db = provider.GetRequiredService<BarCodeContext>();
             db.Admins.Add(admin);
             db.SaveChanges();
@@ -24,10 +28,11 @@ namespace BLL.Tests
             var admin = AddAdmin();
             var account = provider.GetRequiredService<IAccount>();
 
-            Assert.Equal(admin.Id, account.Login(admin.UserName, admin.Password));
+            Assert.Equal(admin.Id, account.Login(admin.UserName, Password));
             Assert.Equal(0, account.Login(admin.UserName, "wrong"));
-            Assert.Equal(admin.Id, account.Login("<b>" + admin.UserName + "</b>", admin.Password));
-            Assert.Equal(admin.Id, account.Login("<script>alert('x')</script>" + admin.UserName, admin.Password));
+            Assert.Equal(0, account.Login(admin.UserName, admin.Password));
+            Assert.Equal(admin.Id, account.Login("<b>" + admin.UserName + "</b>", Password));
+            Assert.Equal(admin.Id, account.Login("<script>alert('x')</script>" + admin.UserName, Password));
         }
 
         [Fact]

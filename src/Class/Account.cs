@@ -1,4 +1,5 @@
 using DAL.Entities;
+using Microsoft.AspNetCore.Identity;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Linq;
@@ -60,8 +61,8 @@ namespace BLL.Class
             try
             {
                 UserName = RemoveScript(UserName);
-                Password = RemoveScript(Password);
-                var data = db.Admins.AsNoTracking().FirstOrDefault(b=>b.UserName == UserName && b.Password == Password);
+                var hasher = new PasswordHasher<Admin>();
+                var data = db.Admins.AsNoTracking().Where(b=>b.UserName == UserName).AsEnumerable().FirstOrDefault(b=>hasher.VerifyHashedPassword(b, b.Password, Password) != PasswordVerificationResult.Failed);
                 if (data != null) 
                 {
                    return data.Id;
